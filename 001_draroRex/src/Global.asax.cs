@@ -16,6 +16,10 @@ namespace draroRex
 {
     public class Global : System.Web.HttpApplication
     {
+        protected void Application_Start(object sender, EventArgs e)
+        {
+            CloudStorageAccount.SetConfigurationSettingPublisher(configSettingPublisher);
+        }
 
         /// <summary>
         /// Empty handlers are kept as the places for application and session lifetime code.
