@@ -62,6 +62,13 @@ namespace Tests
             Assert.Null((await completed.Task).Error);
         }
 
+        // Waits at most ten seconds for the notification that Receive started waiting for.
+        static async Task Arrived(Task received)
+        {
+            await Task.WhenAny(received, Task.Delay(10000));
+            Assert.Equal(TaskStatus.RanToCompletion, received.Status);
+        }
+
         static Task Subscribe(Guid phoneID, String channelURI)
         {
             return Call((client, completed) => { client.SubscribeMyPhoneCompleted += completed; client.SubscribeMyPhoneAsync(phoneID, channelURI); });
@@ -81,7 +88,7 @@ namespace Tests
                 var received = channel.Receive();
                 await PushRawData("hello <wörld> & you");
 
-                Assert.True(received.Wait(10000));
+                await Arrived(received);
                 Assert.Equal("3", channel.Request.Headers["X-NotificationClass"]);
                 Assert.Equal("hello <wörld> & you", channel.Body);
             }
@@ -96,7 +103,7 @@ namespace Tests
                 var received = channel.Receive();
                 await Call((client, completed) => { client.PushToastCompleted += completed; client.PushToastAsync("A & B", "<now>"); });
 
-                Assert.True(received.Wait(10000));
+                await Arrived(received);
                 var toast = channel.Request;
                 Assert.Equal(new[] { "text/xml", "toast", "2" }, new[] { toast.ContentType, toast.Headers["X-WindowsPhone-Target"], toast.Headers["X-NotificationClass"] });
                 Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?><wp:Notification xmlns:wp=\"WPNotification\"><wp:Toast>"
@@ -105,7 +112,7 @@ namespace Tests
                 received = channel.Receive();
                 await Call((client, completed) => { client.PushTileUpdateCompleted += completed; client.PushTileUpdateAsync("\"Tile\"", 7, "http://127.0.0.1:81/a.png?x=1&y=2"); });
 
-                Assert.True(received.Wait(10000));
+                await Arrived(received);
                 var tile = channel.Request;
                 Assert.Equal(new[] { "text/xml", "token", "1" }, new[] { tile.ContentType, tile.Headers["X-WindowsPhone-Target"], tile.Headers["X-NotificationClass"] });
                 Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?><wp:Notification xmlns:wp=\"WPNotification\"><wp:Tile>"
@@ -127,7 +134,7 @@ namespace Tests
                 var toNew = newChannel.Receive();
                 await PushRawData("moved");
 
-                Assert.True(toNew.Wait(10000));
+                await Arrived(toNew);
                 Assert.False(toOld.IsCompleted);
             }
         }
@@ -143,7 +150,7 @@ namespace Tests
                 var received = channel.Receive();
                 await PushRawData("still here");
 
-                Assert.True(received.Wait(10000));
+                await Arrived(received);
                 Assert.Equal("still here", channel.Body);
             }
         }
