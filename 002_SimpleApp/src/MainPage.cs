@@ -51,7 +51,9 @@ namespace SimpleApp
         {
             // WebClient raises this on the thread that started the call, here the UI thread, so
             // the message box can be shown directly.
-            MessageBox.Show(e.Result);
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
+            else MessageBox.Show(e.Result);
         }
 
 
@@ -83,13 +85,20 @@ namespace SimpleApp
             {
                 txtStatus.Text += " Channel found. ";
                 AttachHandlerFns();
-                // A found channel already has a URI, so the service is called at once.
-                mySvc.SubscribeMyPhoneAsync(deviceID, myChannel.ChannelUri.ToString());
+                // A found channel that already has a URI is subscribed at once; otherwise
+                // ChannelUriUpdated delivers the URI later.
+                if (myChannel.ChannelUri != null)
+                    mySvc.SubscribeMyPhoneAsync(deviceID, myChannel.ChannelUri.ToString());
             }
         }
 
         private void AttachHandlerFns()
         {
+            // Removed first so that pressing Subscribe again does not add them twice.
+            mySvc.SubscribeMyPhoneCompleted -= mySvc_SubscribeMyPhoneCompleted;
+            myChannel.ErrorOccurred -= myChannel_ErrorOccurred;
+            myChannel.ChannelUriUpdated -= myChannel_ChannelUriUpdated;
+            myChannel.HttpNotificationReceived -= myChannel_HttpNotificationReceived;
             mySvc.SubscribeMyPhoneCompleted += new EventHandler<AsyncCompletedEventArgs>(mySvc_SubscribeMyPhoneCompleted);
             myChannel.ErrorOccurred += new EventHandler<NotificationChannelErrorEventArgs>(myChannel_ErrorOccurred);
             myChannel.ChannelUriUpdated += new EventHandler<NotificationChannelUriEventArgs>(myChannel_ChannelUriUpdated);
@@ -98,9 +107,13 @@ namespace SimpleApp
 
         private void mySvc_SubscribeMyPhoneCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error == null)
-                txtStatus.Text = "Subscribed";
-            else txtStatus.Text = e.Error.Message;
+            // Completes off the UI thread when the call came from ChannelUriUpdated.
+            Deployment.Current.Dispatcher.BeginInvoke(() =>
+            {
+                if (e.Error == null)
+                    txtStatus.Text = "Subscribed";
+                else txtStatus.Text = e.Error.Message;
+            });
         }
 
         private void myChannel_HttpNotificationReceived(object sender, HttpNotificationEventArgs e)
@@ -111,8 +124,8 @@ namespace SimpleApp
             Deployment.Current.Dispatcher.BeginInvoke(() =>
             {
                 //Process the Message here
-                StreamReader reader = new StreamReader(e.Notification.Body);
-                txtStatus.Text = "Raw Msg Received: " + reader.ReadToEnd();
+                using (StreamReader reader = new StreamReader(e.Notification.Body))
+                    txtStatus.Text = "Raw Msg Received: " + reader.ReadToEnd();
             });
         }
 
