@@ -1,6 +1,7 @@
 // Stand-in for CloudStorageAccount of the Windows Azure SDK 1.x: the account is the connection string that
 // the configuration setting publisher gives, and its tables are served through Azure.Data.Tables.
 using System;
+using Azure.Core.Pipeline;
 using Azure.Data.Tables;
 using Microsoft.WindowsAzure.StorageClient;
 
@@ -30,9 +31,13 @@ namespace Microsoft.WindowsAzure
             return new CloudStorageAccount(value);
         }
 
+        /// <summary>
+        /// Requests go through HttpClient: under Mono, the default HttpWebRequest transport now and then aborts
+        /// a request that the table service has already carried out, and its retry of an insert then fails.
+        /// </summary>
         public CloudTableClient CreateCloudTableClient()
         {
-            return new CloudTableClient(new TableServiceClient(connectionString));
+            return new CloudTableClient(new TableServiceClient(connectionString, new TableClientOptions { Transport = HttpClientTransport.Shared }));
         }
     }
 }
