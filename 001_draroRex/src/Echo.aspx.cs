@@ -35,14 +35,14 @@ namespace draroRex
 
         }
 
-        void SaveMessages(string p)
+        void SaveMessages(string msgText)
         {
             var tableStorage = CloudStorageAccount.FromConfigurationSetting("DataConnectionString").CreateCloudTableClient();
             // The table is created on first save; listing reads it without creating it.
             tableStorage.CreateTableIfNotExist("SimpleMsg");
 
             var context = tableStorage.GetDataServiceContext();
-            context.AddObject("SimpleMsg", new SimpleMsg(p));
+            context.AddObject("SimpleMsg", new SimpleMsg(msgText));
             context.SaveChangesWithRetries();
         }
     }
