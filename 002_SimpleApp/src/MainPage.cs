@@ -135,9 +135,9 @@ namespace SimpleApp
             // domains allowed to supply remote tile images.
             if (!myChannel.IsShellTileBound)
             {
-                Collection<System.Uri> s = new Collection<System.Uri>();
-                s.Add(new System.Uri("http://127.0.0.1:81"));
-                myChannel.BindToShellTile(s);
+                Collection<System.Uri> allowedDomains = new Collection<System.Uri>();
+                allowedDomains.Add(new System.Uri("http://127.0.0.1:81"));
+                myChannel.BindToShellTile(allowedDomains);
             }
 
             if (!myChannel.IsShellToastBound)
