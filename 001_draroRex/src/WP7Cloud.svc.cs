@@ -54,7 +54,7 @@ namespace draroRex
             {
                 try
                 {
-                    var request = (HttpWebRequest)WebRequest.Create(channelURI);
+                    var request = WebRequest.Create(channelURI);
                     request.Method = "POST";
                     request.Headers.Add("X-NotificationClass", notificationClass);
                     if (target != null)
